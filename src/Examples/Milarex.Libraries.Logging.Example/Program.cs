@@ -1,14 +1,13 @@
 using System;
-using Milarex.Libraries.Logging;
 
 namespace Milarex.Libraries.Logging.Example
 {
     /// <summary>
     ///     Logs through a LogManager as a caller would, and prints what its two log watchers kept
     /// </summary>
-    public static class Program
+    internal static class Program
     {
-        public static void Main()
+        private static void Main()
         {
             using (var logManager = new LogManager()) {
                 var logWatcher = logManager.CreateLogWatcher();

@@ -14,9 +14,9 @@ namespace Milarex.Libraries.Logging
 
         private class LogTargetRegistration
         {
-            public ILogTarget LogTarget;
-            public string ScopeName;
-            public SeverityFilter SeverityFilter;
+            public ILogTarget LogTarget { get; set; }
+            public string ScopeName { get; set; }
+            public SeverityFilter SeverityFilter { get; set; }
         }
 
         private readonly object _lock = new object();
