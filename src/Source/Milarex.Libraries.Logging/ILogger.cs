@@ -23,7 +23,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="severity">Precise log severity level to specify the log message</param>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Log(Severity severity, string message, params object[] messageArgs);
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Log(Severity severity, Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Milarex.Libraries.Logging
         /// </summary>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Critical(string message, params object[] messageArgs);
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Critical(Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace Milarex.Libraries.Logging
         /// </summary>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Error(string message, params object[] messageArgs);
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Error(Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Milarex.Libraries.Logging
         /// </summary>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Warning(string message, params object[] messageArgs);
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Warning(Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Milarex.Libraries.Logging
         /// </summary>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Info(string message, params object[] messageArgs);
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Info(Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace Milarex.Libraries.Logging
         /// </summary>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Trace(string message, params object[] messageArgs);
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Trace(Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Milarex.Libraries.Logging
         /// </summary>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Debug(string message, params object[] messageArgs);
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace Milarex.Libraries.Logging
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
-        /// <see cref="string:Format" />
+        /// <see cref="string.Format" />
         void Debug(Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
