@@ -129,13 +129,13 @@ namespace Milarex.Libraries.Logging
         void Info(Exception exception, string message, params object[] messageArgs);
 
         /// <summary>
-        ///     Log a message at the "Traces" severity level, utilising an ILogMessage object for the input
+        ///     Log a message at the "Trace" severity level, utilising an ILogMessage object for the input
         /// </summary>
         /// <param name="message">The ILogMessage containing the log message information</param>
         void Trace(ILogMessage message);
 
         /// <summary>
-        ///     Preludes a log message at the "Traces" severity level
+        ///     Preludes a log message at the "Trace" severity level
         /// </summary>
         /// <param name="message">The text of the log message</param>
         /// <param name="messageArgs">An optional array of arguments supplied to the internally used string.Format argument</param>
@@ -143,7 +143,7 @@ namespace Milarex.Libraries.Logging
         void Trace(string message, params object[] messageArgs);
 
         /// <summary>
-        ///     Log a message encapsulating an exception. The log message will have "Traces" severity level.
+        ///     Log a message encapsulating an exception. The log message will have "Trace" severity level.
         /// </summary>
         /// <param name="exception">The exception caught</param>
         /// <param name="message">Any additional explanation of the "story" of the exception</param>

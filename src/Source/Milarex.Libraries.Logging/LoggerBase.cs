@@ -110,7 +110,7 @@ namespace Milarex.Libraries.Logging
 
         #endregion
 
-        #region Verbose
+        #region Trace
 
         public void Trace(ILogMessage message)
         {
