@@ -93,11 +93,7 @@ namespace Milarex.Libraries.Logging
                 ThreadName = $"Unnamed (ID={ThreadID})";
             }
         }
-        #endregion
-        
 
-        #region Public Interfaces
-        
         /// <summary>
         /// Copies the base parameters which are attached to an existing message
         /// </summary>
